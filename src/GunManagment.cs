@@ -1,0 +1,149 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class GunManagment : MonoBehaviour
+{
+    public Button ZoomInBtn, ZoomOutBtn, Shoot_btn;
+    public Slider LoadSlider;
+    public Camera ScopeCemera;
+    public GameObject Bullet, BulletShop;
+    public Transform BulletPos;
+    public Transform target;
+    public int BulletLoadTime;
+    public int MaxZoom, BulletSpeed, BulletDestroidTime;
+
+
+    float Timer = 0;
+    bool ZoomInPressed = false, ZoomOutPressed = false;
+
+
+    private void OnEnable()
+    {
+        LoadSlider.maxValue = BulletLoadTime;
+        ScopeCemera.fieldOfView = 40;
+
+        Shoot_btn.onClick.AddListener(Shoote);
+
+        EventTrigger trigger = ZoomInBtn.GetComponent<EventTrigger>();
+        EventTrigger.Entry entry = new EventTrigger.Entry();
+        entry.eventID = EventTriggerType.PointerDown;
+        entry.callback.AddListener((data) => { ZoomInButton(true); });
+        trigger.triggers.Add(entry);
+        EventTrigger.Entry exit = new EventTrigger.Entry();
+        exit.eventID = EventTriggerType.PointerUp;
+        exit.callback.AddListener((data1) => { ZoomInButton(false); });
+        trigger.triggers.Add(exit);
+
+
+        EventTrigger trigger1 = ZoomOutBtn.GetComponent<EventTrigger>();
+        EventTrigger.Entry entry1 = new EventTrigger.Entry();
+        entry1.eventID = EventTriggerType.PointerDown;
+        entry1.callback.AddListener((data) => { ZoomOutButton(true); });
+        trigger1.triggers.Add(entry1);
+        EventTrigger.Entry exit1 = new EventTrigger.Entry();
+        exit1.eventID = EventTriggerType.PointerUp;
+        exit1.callback.AddListener((data1) => { ZoomOutButton(false); });
+        trigger1.triggers.Add(exit1);
+
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+        Timer += Time.deltaTime;
+
+        LoadSlider.value = Timer;
+        if (Timer > BulletLoadTime)
+        {
+            Shoot_btn.interactable = true;
+        }
+        else
+        {
+            Shoot_btn.interactable = false;
+        }
+
+        if (ZoomInPressed)
+        {
+            Scope_Zoom_in();
+        }
+        if (ZoomOutPressed)
+        {
+            Scope_Zoom_Out();
+        }
+
+    }
+
+    public void Shoote()
+    {
+        if (PlayGameManage.TotalBullet > 0)
+        {
+            AudioManager.instance.play("Shoot");
+
+            PlayGameManage.TotalBullet--;
+            PlayGameManage.Instance.BullteText.text = PlayGameManage.TotalBullet.ToString();
+            Timer = 0;
+            LoadSlider.value = 0;
+            GameObject bullet123 = Instantiate(Bullet);
+
+            bullet123.transform.position = BulletPos.transform.position;
+            if (!PlayGameManage.Instance.ScopeMade) {
+                GetComponent<Animator>().Play("Gun_Shoot");
+            }
+            else
+            {
+                GetComponent<Animator>().Play("ScopeModeFire");
+            }
+            bullet123.GetComponent<Rigidbody>().AddForce(BulletPos.TransformDirection(Vector3.forward) * BulletSpeed);
+            bullet123.transform.localRotation = BulletPos.transform.rotation;
+
+            Destroy(bullet123, BulletDestroidTime);
+        }
+        else
+        {
+            BulletShop.GetComponent<Animator>().enabled = true;
+            BulletShop.SetActive(true);
+        }
+    }
+
+
+
+    public void Scope_Zoom_in()
+    {
+        if (ScopeCemera.fieldOfView >= MaxZoom)
+        {
+            ScopeCemera.fieldOfView--;
+            ZoomInBtn.interactable = true;
+        }
+        else
+        {
+            ZoomInBtn.interactable = false;
+        }
+        ZoomOutBtn.interactable = true;
+    }
+    public void Scope_Zoom_Out()
+    {
+        if(ScopeCemera.fieldOfView < 40)
+        {
+            ScopeCemera.fieldOfView++;
+            ZoomOutBtn.interactable = true;
+        }
+        else
+        {
+            ZoomOutBtn.interactable = false;
+        }
+        ZoomInBtn.interactable = true;
+
+    }
+
+    public void ZoomInButton(bool flag)
+    {
+        ZoomInPressed = flag;
+    }
+    public void ZoomOutButton(bool flag)
+    {
+        ZoomOutPressed = flag;
+    }
+
+}
