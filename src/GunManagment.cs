@@ -111,7 +111,7 @@ public class GunManagment : MonoBehaviour
 
     public void Scope_Zoom_in()
     {
-        if (ScopeCemera.fieldOfView >= MaxZoom)
+        if (ScopeCemera.fieldOfView > MaxZoom)
         {
             ScopeCemera.fieldOfView--;
             ZoomInBtn.interactable = true;

@@ -18,6 +18,7 @@ public class PauseWin : MonoBehaviour
     public void ResumeBtn_Press()
     {
         Time.timeScale = 1;
+        PlayGameManage.MainGameFlag = true;
         gameObject.GetComponent<Animator>().enabled = true ;
         gameObject.GetComponent<Animator>().Play("PuaseWinClose");
 

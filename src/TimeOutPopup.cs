@@ -22,8 +22,8 @@ public class TimeOutPopup : MonoBehaviour
         }
     }
     public void RetryBtn_press() {
-        // A missing key reads as "Yes", so ads run only after "No" is stored.
-        if (PlayerPrefs.GetString ("IsCanShow", "Yes").Equals ("No")) {
+        // A missing key reads as "Yes", so ads run until No Ads stores "No".
+        if (PlayerPrefs.GetString ("IsCanShow", "Yes").Equals ("Yes")) {
             AdMgmnt ();
         }
         FadeIn.SetActive (true);
@@ -37,7 +37,7 @@ public class TimeOutPopup : MonoBehaviour
     public void SkipBtn_Press()
     {
         if (GameManager.GetCoins () >= SkinLevelValue) {
-            if (PlayerPrefs.GetString ("IsCanShow", "Yes").Equals ("No")) {
+            if (PlayerPrefs.GetString ("IsCanShow", "Yes").Equals ("Yes")) {
                 AdMgmnt ();
             }
             GameManager.DecressCoins (SkinLevelValue);

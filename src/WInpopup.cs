@@ -139,8 +139,8 @@ public class WInpopup : MonoBehaviour
 
     void LoadLevel()
     {
-        // Ads run only when the stored value is exactly "No". A missing key reads as "Yes".
-        if (PlayerPrefs.GetString("IsCanShow", "Yes").Equals("No"))
+        // Ads run while the stored value is "Yes", until No Ads stores "No". A missing key reads as "Yes".
+        if (PlayerPrefs.GetString("IsCanShow", "Yes").Equals("Yes"))
         {
             AdMgmnt();
         }
