@@ -71,6 +71,12 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
+
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>()) Engine.Send(mb, methodName, value);
+        }
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -296,7 +302,7 @@ namespace UnityEngine
         }
 
         /// Calls a script's message by name, private too, as Unity does; scripts without it are skipped.
-        public static void Send(MonoBehaviour mb, string message, params object[] args)
+        internal static void Send(MonoBehaviour mb, string message, params object[] args)
         {
             var key = (mb.GetType(), message);
             if (!methods.TryGetValue(key, out MethodInfo method))

@@ -19,8 +19,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string identifier = "com.example.bottleshooter";
-        public static string productName = "Bottle Shooter";
+        public static string identifier = "com.example.game";
+        public static string productName = "Game";
         public static string version = "1.0";
         public static string lastURL;
 
