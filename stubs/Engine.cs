@@ -207,6 +207,7 @@ namespace UnityEngine
         {
             kept.Clear();
             now = 0;
+        quitting = false;
             Load(name);
         }
 
