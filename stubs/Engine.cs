@@ -202,12 +202,12 @@ namespace UnityEngine
 
         public static void Register(string name, Action build) => builders[name] = build;
 
-        /// Starts the game afresh at a scene: kept objects, Invokes and time go too.
+        // Starts the game afresh at a scene: kept objects, Invokes and time go too.
         public static void Boot(string name)
         {
             kept.Clear();
             now = 0;
-        quitting = false;
+            quitting = false;
             Load(name);
         }
 
@@ -268,7 +268,7 @@ namespace UnityEngine
             if (pendingScene != null) Load(pendingScene);
         }
 
-        /// Every object of the scene and the kept ones, depth first; only the active ones if asked.
+        // Every object of the scene and the kept ones, depth first; only the active ones if asked.
         public static IEnumerable<GameObject> All(bool activeOnly = false)
         {
             IEnumerable<GameObject> Walk(GameObject go) =>
@@ -302,7 +302,7 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToList()) if (child.gameObject.activeSelf) Disable(child.gameObject);
         }
 
-        /// Calls a script's message by name, private too, as Unity does; scripts without it are skipped.
+        // Calls a script's message by name, private too, as Unity does; scripts without it are skipped.
         internal static void Send(MonoBehaviour mb, string message, params object[] args)
         {
             var key = (mb.GetType(), message);

@@ -75,7 +75,7 @@ namespace UnityEngine.Purchasing
     // Not a Unity API: the store behind the stand-in.
     public class StandInStore : IStoreController, IExtensionProvider
     {
-        /// Set by a test only: the store then takes the payment and hands the product on.
+        // Set by a test only: the store then takes the payment and hands the product on.
         public static bool Pays;
         internal IStoreListener listener;
         public ProductCollection products { get; internal set; }
