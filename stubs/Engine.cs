@@ -158,7 +158,7 @@ namespace UnityEngine
         public Vector3 localEulerAngles
         {
             get => euler;
-            set => euler = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
+            set => euler = Quaternion.Euler(value.x, value.y, value.z).eulerAngles;
         }
 
         public Quaternion rotation { get => new Quaternion { eulerAngles = euler }; set => localEulerAngles = value.eulerAngles; }
@@ -179,8 +179,6 @@ namespace UnityEngine
             double r = degrees * Math.PI / 180, cos = Math.Cos(r), sin = Math.Sin(r);
             return make((float)(a * cos - b * sin), (float)(a * sin + b * cos));
         }
-
-        static float Wrap(float angle) => (angle % 360 + 360) % 360;
     }
 
     // Not a Unity API: the engine's part for the host and the tests. Scenes are builders registered by
