@@ -48,6 +48,14 @@ public class GunManagment : MonoBehaviour
 
     }
 
+    // OnEnable adds the listeners again on each enable, so they go when the gun is put away.
+    private void OnDisable()
+    {
+        Shoot_btn.onClick.RemoveListener(Shoote);
+        ZoomInBtn.GetComponent<EventTrigger>().triggers.Clear();
+        ZoomOutBtn.GetComponent<EventTrigger>().triggers.Clear();
+    }
+
 
     // Update is called once per frame
     void Update()

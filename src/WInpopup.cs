@@ -39,7 +39,7 @@ public class WInpopup : MonoBehaviour
             Star3.gameObject.SetActive(false);
             YouGetStar.text = "You Get Zero Star";
         }
-        else if (StarCounterCal * 2 > PlayGameManage.Instance.TimerCountDowun && StarCounterCal < PlayGameManage.Instance.TimerCountDowun)
+        else if (StarCounterCal * 2 > PlayGameManage.Instance.TimerCountDowun && StarCounterCal <= PlayGameManage.Instance.TimerCountDowun)
         {
             StarCounter = 2;
             Star1.gameObject.SetActive(true);

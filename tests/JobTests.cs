@@ -124,6 +124,10 @@ public class JobTests : GameTest
         Assert.False(Shown("Canvas/GunStore/Gun1Btn/Lock") || PlayGameManage.MainGameFlag);
         Do("click Canvas/GunStore/CloseBtn");
         Assert.True(PlayGameManage.MainGameFlag);
+
+        // Gun 0 put away and chosen again still fires one shot a tap.
+        Do("click Canvas/GunSelectBtn", "click Canvas/GunStore/Gun0Btn", "wait 1.1", "click Gun0/ShootBtn");
+        Assert.Equal(4, PlayGameManage.TotalBullet);
     }
 
     [Fact]
