@@ -22,8 +22,7 @@ public class GameManager
     }
     public static int GetCoins()
     {
-        int TotalCoins = PlayerPrefs.GetInt("Coins", DefualtCoins);
-        return TotalCoins;
+        return PlayerPrefs.GetInt("Coins", DefualtCoins);
     }
 
 
@@ -45,8 +44,7 @@ public class GameManager
 
     public static int GetStars()
     {
-        int TotalCoins = PlayerPrefs.GetInt("Stars", 0);
-        return TotalCoins;
+        return PlayerPrefs.GetInt("Stars", 0);
     }
 
     public static void SetUnlockLevel(int Level)
@@ -55,9 +53,7 @@ public class GameManager
     }
     public static int GetUnlockLevel()
     {
-       
-        int TotalCoins = PlayerPrefs.GetInt("Unlocklevels", DefualtUnlockLevel);
-        return TotalCoins;
+        return PlayerPrefs.GetInt("Unlocklevels", DefualtUnlockLevel);
     }
  
 }

@@ -36,8 +36,7 @@ public class SettingWin : MonoBehaviour
 
     public void OnclickPrivacyPolicybtn()
     {
-        string url = PrivacyPolicyLink;
-        Application.OpenURL(url);
+        Application.OpenURL(PrivacyPolicyLink);
     }
     private void OnEnable()
     {
