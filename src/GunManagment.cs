@@ -32,7 +32,7 @@ public class GunManagment : MonoBehaviour
         trigger.triggers.Add(entry);
         EventTrigger.Entry exit = new EventTrigger.Entry();
         exit.eventID = EventTriggerType.PointerUp;
-        exit.callback.AddListener((data1) => { ZoomInButton(false); });
+        exit.callback.AddListener((data) => { ZoomInButton(false); });
         trigger.triggers.Add(exit);
 
 
@@ -43,7 +43,7 @@ public class GunManagment : MonoBehaviour
         trigger1.triggers.Add(entry1);
         EventTrigger.Entry exit1 = new EventTrigger.Entry();
         exit1.eventID = EventTriggerType.PointerUp;
-        exit1.callback.AddListener((data1) => { ZoomOutButton(false); });
+        exit1.callback.AddListener((data) => { ZoomOutButton(false); });
         trigger1.triggers.Add(exit1);
 
     }
@@ -93,9 +93,9 @@ public class GunManagment : MonoBehaviour
             PlayGameManage.Instance.BullteText.text = PlayGameManage.TotalBullet.ToString();
             Timer = 0;
             LoadSlider.value = 0;
-            GameObject bullet123 = Instantiate(Bullet);
+            GameObject bullet = Instantiate(Bullet);
 
-            bullet123.transform.position = BulletPos.transform.position;
+            bullet.transform.position = BulletPos.transform.position;
             if (!PlayGameManage.Instance.ScopeMade) {
                 GetComponent<Animator>().Play("Gun_Shoot");
             }
@@ -103,10 +103,10 @@ public class GunManagment : MonoBehaviour
             {
                 GetComponent<Animator>().Play("ScopeModeFire");
             }
-            bullet123.GetComponent<Rigidbody>().AddForce(BulletPos.TransformDirection(Vector3.forward) * BulletSpeed);
-            bullet123.transform.localRotation = BulletPos.transform.rotation;
+            bullet.GetComponent<Rigidbody>().AddForce(BulletPos.TransformDirection(Vector3.forward) * BulletSpeed);
+            bullet.transform.localRotation = BulletPos.transform.rotation;
 
-            Destroy(bullet123, BulletDestroidTime);
+            Destroy(bullet, BulletDestroidTime);
         }
         else
         {

@@ -92,8 +92,7 @@ public class WInpopup : MonoBehaviour
             WinCoins_txt.text = WinCoinsCounter.ToString();
             // Each step waits 1/Wincoins seconds, so the count reaches Wincoins in about one
             // second.
-            float geg = 1f / Wincoins;
-            Invoke("WinCoinsCounter_Incress", geg);
+            Invoke("WinCoinsCounter_Incress", 1f / Wincoins);
         }
 
     }
@@ -109,8 +108,7 @@ public class WInpopup : MonoBehaviour
         {
             BounsCoins_txt.text = BounsCoinsCounter.ToString();
             // Uses the base coin delay, so the bonus counts at the same pace and finishes sooner.
-            float geg = 1f / Wincoins;
-            Invoke("BounsCoinsCounter_Incress", geg);
+            Invoke("BounsCoinsCounter_Incress", 1f / Wincoins);
         }
 
     }
