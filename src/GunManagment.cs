@@ -25,26 +25,26 @@ public class GunManagment : MonoBehaviour
 
         Shoot_btn.onClick.AddListener(Shoote);
 
-        EventTrigger trigger = ZoomInBtn.GetComponent<EventTrigger>();
-        EventTrigger.Entry entry = new EventTrigger.Entry();
-        entry.eventID = EventTriggerType.PointerDown;
-        entry.callback.AddListener((data) => { ZoomInButton(true); });
-        trigger.triggers.Add(entry);
-        EventTrigger.Entry exit = new EventTrigger.Entry();
-        exit.eventID = EventTriggerType.PointerUp;
-        exit.callback.AddListener((data) => { ZoomInButton(false); });
-        trigger.triggers.Add(exit);
+        EventTrigger zoomInTrigger = ZoomInBtn.GetComponent<EventTrigger>();
+        EventTrigger.Entry zoomInDown = new EventTrigger.Entry();
+        zoomInDown.eventID = EventTriggerType.PointerDown;
+        zoomInDown.callback.AddListener((data) => { ZoomInButton(true); });
+        zoomInTrigger.triggers.Add(zoomInDown);
+        EventTrigger.Entry zoomInUp = new EventTrigger.Entry();
+        zoomInUp.eventID = EventTriggerType.PointerUp;
+        zoomInUp.callback.AddListener((data) => { ZoomInButton(false); });
+        zoomInTrigger.triggers.Add(zoomInUp);
 
 
-        EventTrigger trigger1 = ZoomOutBtn.GetComponent<EventTrigger>();
-        EventTrigger.Entry entry1 = new EventTrigger.Entry();
-        entry1.eventID = EventTriggerType.PointerDown;
-        entry1.callback.AddListener((data) => { ZoomOutButton(true); });
-        trigger1.triggers.Add(entry1);
-        EventTrigger.Entry exit1 = new EventTrigger.Entry();
-        exit1.eventID = EventTriggerType.PointerUp;
-        exit1.callback.AddListener((data) => { ZoomOutButton(false); });
-        trigger1.triggers.Add(exit1);
+        EventTrigger zoomOutTrigger = ZoomOutBtn.GetComponent<EventTrigger>();
+        EventTrigger.Entry zoomOutDown = new EventTrigger.Entry();
+        zoomOutDown.eventID = EventTriggerType.PointerDown;
+        zoomOutDown.callback.AddListener((data) => { ZoomOutButton(true); });
+        zoomOutTrigger.triggers.Add(zoomOutDown);
+        EventTrigger.Entry zoomOutUp = new EventTrigger.Entry();
+        zoomOutUp.eventID = EventTriggerType.PointerUp;
+        zoomOutUp.callback.AddListener((data) => { ZoomOutButton(false); });
+        zoomOutTrigger.triggers.Add(zoomOutUp);
 
     }
 
